@@ -148,8 +148,8 @@ namespace icaveri
             if (i > 2) exename = args[0].Substring(0, i) + ".exe";
             else exename = args[0];
 
-            i = exename.LastIndexOf("\\");
-            // exedir keeps the trailing "\" (i + 1), so fcfgname is a simple concatenation.
+            i = exename.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+            // exedir keeps the trailing separator (i + 1), so fcfgname is a simple concatenation.
             if (i > 2) { exedir = exename.Substring(0, i + 1); }
             else exedir = "\\";
             fcfgname = exedir + "icaveri_cfg.txt";
