@@ -278,9 +278,9 @@ namespace icaveri
                         else s1 = wk2;
                         if (!System.IO.Directory.Exists(s1)) { textBox_out.AppendText(string.Format("[cfg] '{0}' is not exist.\r\n", s1)); }
                         // The trailing-backslash check looks at wk2, not s1. Either way, wd ends
-                        // in "\" when the raw value did not.
+                        // in "\" when the raw value did not. Each "\" then becomes the system's separator.
                         if (wk2.Last() != '\\') s1 = s1 + "\\";
-                        wd = s1;
+                        wd = s1.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     }
                     else if (wk1.IndexOf("VV") == 0)
                     {
@@ -1488,7 +1488,7 @@ namespace icaveri
         private void button_folder_Click(object sender, EventArgs e)
         {
             if (!System.IO.Directory.Exists(sWD[idx])) return;
-            fileopen(sWD[idx], sWD[idx]);
+            fileopen(sWD[idx], sWD[idx].TrimEnd(System.IO.Path.DirectorySeparatorChar));
         }
 
         private void fileopen(string wd, string fn)

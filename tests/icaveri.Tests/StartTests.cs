@@ -21,7 +21,7 @@ namespace icaveri.Tests
                 var box = (ComboBox)f.Controls.Find("comboBox1", true)[0];
                 Assert.Equal(new object[] { "first", "second" }, new object[] { box.Items[0], box.Items[1] });
                 string info = f.Controls.Find("textBox1", true)[0].Text;
-                Assert.Contains("Working Dir   : " + dir, info);
+                Assert.Contains("Working Dir   : " + Path.Combine(dir, "a") + Path.DirectorySeparatorChar, info);
                 Assert.Contains("Verilog files : x.v tb.v", info);
             }
             File.Delete(cfg);
