@@ -1,7 +1,7 @@
 module counter (
-    input  wire       clk,
-    input  wire       rst,
-    output reg  [7:0] q
+    input            clk,
+    input            rst,
+    output reg [7:0] q
 );
 always @(posedge clk) begin
     if (rst) q <= 8'd0;
