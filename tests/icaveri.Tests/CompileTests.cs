@@ -1,0 +1,74 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace icaveri.Tests
+{
+    public class CompileTests
+    {
+        /// <summary>A testbench for example/counter; body goes into its initial block.</summary>
+        public static string Tb(string body)
+        {
+            return "`timescale 1ns/1ns\nmodule tb;\nreg clk = 0;\nreg rst = 1;\nwire [7:0] q;\ncounter counter(.clk(clk), .rst(rst), .q(q));\n"
+                + "always #5 clk = ~clk;\ninitial begin\n" + body + "\n#20 rst = 0;\n#100 $display(\"count = %d\", q);\n$finish;\nend\nendmodule\n";
+        }
+
+        public static string Set(string name, string vv)
+        {
+            return "PJ, " + name + "\nWD, " + name + "\nVV, " + vv + "\nGW, w.gtkw\n";
+        }
+
+        public static void Counter(Harness h, string wd, string tb)
+        {
+            h.Write(wd + "/tb.v", tb);
+            File.Copy(Path.Combine(Harness.Root, "example/counter/counter.v"), Path.Combine(h.Dir, wd, "counter.v"), true);
+        }
+
+        [Fact]
+        public void Simulate_FinishesWithDump_AndPassesTheDumpFormatFlag()
+        {
+            using (var h = new Harness("simulate"))
+            {
+                Counter(h, "fst", Tb("$dumpfile(\"test.fst\");\n$dumpvars;"));
+                Counter(h, "vcd", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;"));
+                h.Open(Set("fst", "counter.v tb.v") + Set("vcd", "counter.v tb.v"));
+
+                h.Click("button_iv");
+                Assert.True(h.Pump(() => h.Out.Contains("Finish.")), h.Out);
+                Assert.Contains("vvp.exe a.out -fst\r\n", h.Out);
+                Assert.Contains("count =  10", h.Out);
+                Assert.Contains("Dump[test.fst]", h.Out);
+                Assert.True(File.Exists(Path.Combine(h.Dir, "fst/test.fst")));
+                Assert.StartsWith("Dump : test.fst ", h.Get<Label>("label_dm").Text);
+
+                h.Get<ComboBox>("comboBox1").SelectedIndex = 1;
+                h.Click("button_iv");
+                Assert.True(h.Pump(() => h.Out.Contains("Finish.")), h.Out);
+                Assert.Contains("vvp.exe a.out\r\n", h.Out);
+                Assert.True(File.Exists(Path.Combine(h.Dir, "vcd/test.vcd")));
+            }
+        }
+
+        [Fact]
+        public void Compile_SyntaxErrorAborts_AndStopInTestbenchIsRefused()
+        {
+            using (var h = new Harness("refuse"))
+            {
+                Counter(h, "bad", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;\nrst = 0 oops;"));
+                Counter(h, "stop", Tb("if (rst) $stop;\n$dumpfile(\"test.vcd\");\n$dumpvars;"));
+                h.Open(Set("bad", "counter.v tb.v") + Set("stop", "counter.v tb.v"));
+
+                h.Click("button_iv");
+                Assert.Contains("[STDERR]\r\ntb.v:", h.Out);
+                Assert.EndsWith("Abort.", h.Out);
+                Assert.DoesNotContain("vvp", h.Out);
+                Assert.False(h.Get<Button>("button_stop").Visible);
+
+                h.Get<ComboBox>("comboBox1").SelectedIndex = 1;
+                h.Click("button_iv");
+                Assert.Equal("Error is left yet in Test-bench.\r\n", h.Out.Substring(h.Out.IndexOf("Error is")));
+                Assert.False(File.Exists(Path.Combine(h.Dir, "stop/a.out")));
+            }
+        }
+    }
+}
