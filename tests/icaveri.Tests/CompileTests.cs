@@ -13,9 +13,9 @@ namespace icaveri.Tests
                 + "always #5 clk = ~clk;\ninitial begin\n" + body + "\n#20 rst = 0;\n#100 $display(\"count = %d\", q);\n$finish;\nend\nendmodule\n";
         }
 
-        public static string Set(string name, string vv)
+        public static string Set(string name)
         {
-            return "PJ, " + name + "\nWD, " + name + "\nVV, " + vv + "\nGW, w.gtkw\n";
+            return "PJ, " + name + "\nWD, " + name + "\nVV, counter.v tb.v\nGW, w.gtkw\n";
         }
 
         public static void Counter(Harness h, string wd, string tb)
@@ -31,7 +31,7 @@ namespace icaveri.Tests
             {
                 Counter(h, "fst", Tb("$dumpfile(\"test.fst\");\n$dumpvars;"));
                 Counter(h, "vcd", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;"));
-                h.Open(Set("fst", "counter.v tb.v") + Set("vcd", "counter.v tb.v"));
+                h.Open(Set("fst") + Set("vcd"));
 
                 h.Click("button_iv");
                 Assert.True(h.Pump(() => h.Out.Contains("Finish.")), h.Out);
@@ -56,7 +56,7 @@ namespace icaveri.Tests
             {
                 Counter(h, "bad", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;\nrst = 0 oops;"));
                 Counter(h, "stop", Tb("if (rst) $stop;\n$dumpfile(\"test.vcd\");\n$dumpvars;"));
-                h.Open(Set("bad", "counter.v tb.v") + Set("stop", "counter.v tb.v"));
+                h.Open(Set("bad") + Set("stop"));
 
                 h.Click("button_iv");
                 Assert.Contains("[STDERR]\r\ntb.v:", h.Out);
