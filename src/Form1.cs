@@ -753,9 +753,6 @@ namespace icaveri
                                     else if (fdump.IndexOf(".fst") > 0) dumpf = dumpfmt.fst;
                                     else if (fdump.IndexOf(".vcd") > 0) dumpf = dumpfmt.vcd;
                                 }
-                                // Scanning stops at the first $dumpfile with a recognised
-                                // extension. $stop and includes after that line are not seen.
-                                if (dumpf != dumpfmt.unknown) break;
                             }
                         }
                     }

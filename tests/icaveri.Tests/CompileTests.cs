@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +24,34 @@ namespace icaveri.Tests
         {
             h.Write(wd + "/tb.v", tb);
             File.Copy(Path.Combine(Harness.Root, "example/counter/counter.v"), Path.Combine(h.Dir, wd, "counter.v"), true);
+        }
+
+        /// <summary>Clicks button_stop and answers its confirm box with the button captioned answer.</summary>
+        static void Stop(Harness h, string answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Text != "Question") continue;
+                    timer.Stop();
+                    foreach (Control c in f.Controls)
+                    {
+                        if (c is Button && c.Text == answer) ((Button)c).PerformClick();
+                    }
+                    return;
+                }
+            };
+            timer.Start();
+            h.Click("button_stop");
+            timer.Dispose();
+        }
+
+        /// <summary>The running vvp processes (Mono names a process by its full path).</summary>
+        static int Vvps()
+        {
+            return Process.GetProcesses().Count(p => Path.GetFileName(p.ProcessName) == "vvp");
         }
 
         [Fact]
@@ -50,12 +80,36 @@ namespace icaveri.Tests
         }
 
         [Fact]
+        public void Stop_CancelLeavesSimulationRunning_OkKillsIt()
+        {
+            using (var h = new Harness("stop"))
+            {
+                // No $dumpvars keeps the dump small. timer2 checks for vvp's exit only once the
+                // dump file exists, so an earlier run's dump is there.
+                Counter(h, "long", Tb("$dumpfile(\"test.vcd\");\nrepeat (10) #1000000000;"));
+                h.Write("long/test.vcd", "");
+                h.Open(Set("long"));
+                h.Click("button_iv");
+                Assert.True(h.Pump(() => h.Get<Button>("button_stop").Visible), h.Out);
+
+                Stop(h, "Cancel");
+                Assert.DoesNotContain("Abort signal", h.Out);
+                Assert.Equal(1, Vvps());
+
+                Stop(h, "OK");
+                Assert.True(h.Pump(() => h.Out.Contains("Finish.")), h.Out);
+                Assert.Contains("Abort signal to Process.\r\n", h.Out);
+                Assert.Equal(0, Vvps());
+            }
+        }
+
+        [Fact]
         public void Compile_SyntaxErrorAborts_AndStopInTestbenchIsRefused()
         {
             using (var h = new Harness("refuse"))
             {
                 Counter(h, "bad", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;\nrst = 0 oops;"));
-                Counter(h, "stop", Tb("if (rst) $stop;\n$dumpfile(\"test.vcd\");\n$dumpvars;"));
+                Counter(h, "stop", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;\nif (rst) $stop;"));
                 h.Open(Set("bad") + Set("stop"));
 
                 h.Click("button_iv");
