@@ -778,7 +778,8 @@ namespace icaveri
             if (sfile_fg == "") return;
             string fg = sWD[idx] + sfile_fg;
             string fd = sWD[idx] + sDM[idx];
-            if (!System.IO.File.Exists(fg)) return;
+            // Without a gtkw file the test-set is still re-parsed, so a repaired testbench counts.
+            if (!System.IO.File.Exists(fg)) { upd_label(); return; }
 
             string s1 = sWD[idx] + sfile_fg + ".bak";
             // The copy overwrites any earlier .bak. The original is then recreated from it line by

@@ -49,6 +49,8 @@ namespace icaveri.Tests
                     File.ReadAllText(h.Dir + "/s/tb.v"));
                 Assert.Equal(stop, File.ReadAllText(h.Dir + "/s/tb.v.bak"));
                 Assert.Contains("Modified 'tb.v'.", h.Out);
+                h.Click("button_iv");
+                Assert.True(h.Pump(() => h.Out.Contains("Finish.")), h.Out);
 
                 h.Get<ComboBox>("comboBox1").SelectedIndex = 1;
                 h.Click("button_ag");
