@@ -19,6 +19,15 @@ namespace icaveri.Tests
         public readonly string Log;
         public Form1 Form;
 
+        /// <summary>
+        /// Starts Mono's timer thread before the runner ends: xunit's runner calls Task.Delay as
+        /// Main returns, and Mono aborts (exit 134) when that first timer is made during shutdown.
+        /// </summary>
+        static Harness()
+        {
+            System.Threading.Tasks.Task.Delay(1).Wait();
+        }
+
         public Harness(string name)
         {
             Dir = Path.Combine(Path.GetTempPath(), "icaveri_tests", name);
