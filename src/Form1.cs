@@ -1697,10 +1697,9 @@ namespace icaveri
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            // Until the dump file exists, the tick returns early, so the exit check below only
-            // runs once the file is there.
-            if (!System.IO.File.Exists(sWD[idx] + sDM[idx])) return;
-            if (dsize >= 0)
+            // The dump size is tracked once the file exists. The exit check below runs on every
+            // tick, so a run that never makes the dump file is closed too.
+            if ((dsize >= 0) && System.IO.File.Exists(sWD[idx] + sDM[idx]))
             {
                 System.IO.FileInfo fi = new System.IO.FileInfo(sWD[idx] + sDM[idx]); ;
                 if (fi.Length > dsize)
@@ -1711,12 +1710,12 @@ namespace icaveri
             }
 
             // After vvp has exited, the close waits for at least one more 300 ms tick. It only
-            // goes ahead once textBox1's length is the same on two ticks in a row.
+            // goes ahead once textBox_out's length is the same on two ticks in a row.
             if (timer2last)
             {
-                if (textBox1.Text.Length != lenbak)
+                if (textBox_out.Text.Length != lenbak)
                 {
-                    lenbak = textBox1.Text.Length;
+                    lenbak = textBox_out.Text.Length;
                     return;
                 }
 
@@ -1732,7 +1731,7 @@ namespace icaveri
             if (vp.HasExited)
             {
                 timer2last = true;
-                lenbak = textBox1.Text.Length;
+                lenbak = textBox_out.Text.Length;
                 return;
             }
 

@@ -84,10 +84,8 @@ namespace icaveri.Tests
         {
             using (var h = new Harness("stop"))
             {
-                // No $dumpvars keeps the dump small. timer2 checks for vvp's exit only once the
-                // dump file exists, so an earlier run's dump is there.
+                // Without $dumpvars, vvp makes no dump file.
                 Counter(h, "long", Tb("$dumpfile(\"test.vcd\");\nrepeat (10) #1000000000;"));
-                h.Write("long/test.vcd", "");
                 h.Open(Set("long"));
                 h.Click("button_iv");
                 Assert.True(h.Pump(() => h.Get<Button>("button_stop").Visible), h.Out);
