@@ -69,6 +69,7 @@ namespace icaveri
         private editorsoft esoft;
 
         private System.Diagnostics.Process vp;
+        private System.Threading.Tasks.Task<string> vpe;
         private long dsize = 0;
         private Boolean timer2last = false;
         private int lenbak = 0;
@@ -1367,10 +1368,11 @@ namespace icaveri
             textBox_out.AppendText(">" + sIE + " " + sVV[idx] + "\r\n");
             p1.Start();
 
-            // Both streams are read synchronously on the UI thread, so the window does not respond
-            // until iverilog finishes.
+            // stdout is read in the background while stderr is read here, so neither pipe can fill
+            // up. The window does not respond until iverilog finishes.
+            System.Threading.Tasks.Task<string> t1 = p1.StandardOutput.ReadToEndAsync();
             string e1 = p1.StandardError.ReadToEnd();
-            string m1 = p1.StandardOutput.ReadToEnd();
+            string m1 = t1.Result;
             p1.WaitForExit();
             p1.Close();
             p1.Dispose();
@@ -1421,6 +1423,7 @@ namespace icaveri
             textBox_out.AppendText(">" + sVP + " " + args_vp[(int)dumpf] + "\r\n");
             vp.Start();
             vp.BeginOutputReadLine();
+            vpe = vp.StandardError.ReadToEndAsync();
 
             progressBar1.Value = 99;
             timer2last = false;
@@ -1433,9 +1436,9 @@ namespace icaveri
 
         public void vp_close()
         { 
-            // stderr was redirected but never read asynchronously, so it is collected here in one
-            // go, after the process has ended.
-            string e1 = vp.StandardError.ReadToEnd();
+            // stderr is read in the background from the start, so a full pipe cannot block vvp. Its
+            // text is shown here in one go, after the process has ended.
+            string e1 = vpe.Result;
             vp.Close();
             vp.Dispose();
             if (e1.Length > 0)

@@ -55,12 +55,13 @@ namespace icaveri.Tests
         }
 
         [Fact]
-        public void Simulate_FinishesWithDump_AndPassesTheDumpFormatFlag()
+        public void Simulate_FinishesWithDump_AndPassesTheDumpFormatFlag_PastMuchStderr()
         {
             using (var h = new Harness("simulate"))
             {
                 Counter(h, "fst", Tb("$dumpfile(\"test.fst\");\n$dumpvars;"));
-                Counter(h, "vcd", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;"));
+                Counter(h, "vcd", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;\n"
+                    + "repeat (10000) $fdisplay(32'h8000_0002, \"warning\");"));
                 h.Open(Set("fst") + Set("vcd"));
 
                 h.Click("button_iv");
@@ -75,6 +76,7 @@ namespace icaveri.Tests
                 h.Click("button_iv");
                 Assert.True(h.Pump(() => h.Out.Contains("Finish.")), h.Out);
                 Assert.Contains("vvp.exe a.out\r\n", h.Out);
+                Assert.Contains("[STDERR]\r\nwarning\n", h.Out);
                 Assert.True(File.Exists(Path.Combine(h.Dir, "vcd/test.vcd")));
             }
         }
