@@ -687,12 +687,12 @@ namespace icaveri
 
                     //文中の注釈(2行目以降),ひとまず続けていたら詰む
                     int i4 = wk.IndexOf("/*");  //はじまり
+                    if (i4 >= 0) flag_com = (wk.IndexOf("*/", i4 + 2) < 0);
                     if (i4 == 0) continue;
                     if (i4 > 0)
                     {
                         wk = wk.Substring(0, i4);
                         wk = wk.Trim();
-                        flag_com = true;
                     }
 
                     //行中の注釈
@@ -851,7 +851,7 @@ namespace icaveri
                     {
                         //コメント行の検出(simple)すると 続けてコメントだったらおしまい
                         int i3 = s2.IndexOf("*/"); if (com_f && (i3 >= 0)) com_f = false;
-                        int i4 = s2.IndexOf("/*"); if ((i4 > 0) && (i3 < i4)) com_f = true;
+                        int i4 = s2.IndexOf("/*"); if ((i4 >= 0) && (i3 < i4)) com_f = true;
                         int i1 = s2.IndexOf("//");
                         int i2 = s2.IndexOf("$stop");
                         if (!com_f && (i2 >= 0) && ((i1 < 0) || (i2 < i1)))

@@ -55,12 +55,12 @@ namespace icaveri.Tests
         }
 
         [Fact]
-        public void Simulate_FinishesWithDump_AndPassesTheDumpFormatFlag_PastMuchStderr()
+        public void Simulate_FinishesWithDump_AndPassesTheDumpFormatFlag_PastCommentsAndMuchStderr()
         {
             using (var h = new Harness("simulate"))
             {
                 Counter(h, "fst", Tb("$dumpfile(\"test.fst\");\n$dumpvars;"));
-                Counter(h, "vcd", Tb("$dumpfile(\"test.vcd\");\n$dumpvars;\n"
+                Counter(h, "vcd", Tb("rst = 1; /* held */\n$dumpfile(\"test.vcd\");\n$dumpvars;\n/*\n$stop;\n*/\n"
                     + "repeat (10000) $fdisplay(32'h8000_0002, \"warning\");"));
                 h.Open(Set("fst") + Set("vcd"));
 

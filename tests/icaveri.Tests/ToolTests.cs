@@ -38,14 +38,14 @@ namespace icaveri.Tests
         {
             using (var h = new Harness("autoupd"))
             {
-                string stop = "module tb;\ninitial begin\n  #10 $stop;\nend\nendmodule\n";
+                string stop = "module tb;\n/*\n$dumpfile(\"old.vcd\");\n*/\ninitial begin\n  #10 $stop;\nend\nendmodule\n";
                 h.Write("s/tb.v", stop);
                 h.Write("w/tb.v", CleanTb);
                 h.Write("w/w.gtkw", "[dumpfile] \"/old/test.vcd\"\n[savefile] \"/old/w.gtkw\"\n");
                 h.Open("PJ, s\nWD, s\nVV, tb.v\nGW, s.gtkw\n" + Set, "fst");
 
                 h.Click("button_ag");
-                Assert.Equal("module tb;\ninitial begin\n  #10 $finish();//$stop;\nend\ninitial begin\n   $dumpfile(\"test.fst\");\n   $dumpvars;\n   end\n\nendmodule\n",
+                Assert.Equal("module tb;\n/*\n$dumpfile(\"old.vcd\");\n*/\ninitial begin\n  #10 $finish();//$stop;\nend\ninitial begin\n   $dumpfile(\"test.fst\");\n   $dumpvars;\n   end\n\nendmodule\n",
                     File.ReadAllText(h.Dir + "/s/tb.v"));
                 Assert.Equal(stop, File.ReadAllText(h.Dir + "/s/tb.v.bak"));
                 Assert.Contains("Modified 'tb.v'.", h.Out);
