@@ -1704,7 +1704,7 @@ namespace icaveri
             // tick, so a run that never makes the dump file is closed too.
             if ((dsize >= 0) && System.IO.File.Exists(sWD[idx] + sDM[idx]))
             {
-                System.IO.FileInfo fi = new System.IO.FileInfo(sWD[idx] + sDM[idx]); ;
+                System.IO.FileInfo fi = new System.IO.FileInfo(sWD[idx] + sDM[idx]);
                 if (fi.Length > dsize)
                 {
                     dsize = fi.Length;
