@@ -650,7 +650,7 @@ namespace icaveri
 
             int lcount = 0;
             int idf = 0;
-            int chk_tb_count = 0;
+            int dumpfile_count = 0;
 
             flag_tberr = false;
             dumpf = dumpfmt.unknown;
@@ -729,7 +729,7 @@ namespace icaveri
                     idf = wk.IndexOf(dumpfile);
                     if (idf >= 0)
                     {
-                        chk_tb_count++;
+                        dumpfile_count++;
                         // Looks for "(" from inside the "$dumpfile" token onward, so "$dumpfile ("
                         // with a space also works.
                         int i2 = wk.IndexOf("(", idf + 8);
@@ -761,7 +761,7 @@ namespace icaveri
             }
 
             // No $dumpfile at all blocks the run, because the viewer needs a dump file.
-            if (chk_tb_count == 0)
+            if (dumpfile_count == 0)
             {
                 textBox_out.AppendText(string.Format("'{0}()' was not found. Please add to dump command for using of GTK-Waves.\r\n", dumpfile));
                 textBox_out.AppendText(" or push [AutoModiify] button.\r\n");
@@ -1208,13 +1208,13 @@ namespace icaveri
         private int f1grep(string fn, string stxt, int mode, string dmod)
         {
             bool mod_flag = false;
-            bool svdone = false;
+            bool mod_filter = false;
             string fname = sWD[idx] + fn;
             string wmn = "";
             if (!System.IO.File.Exists(fname)) return 0;
             // With a filter active, lines are only reported inside a matching module. wmn keeps
             // the last module name seen, even after endmodule.
-            if (mode > 0) svdone = true;
+            if (mode > 0) mod_filter = true;
 
             int c1 = 0;
             int gc = 0;
@@ -1242,8 +1242,8 @@ namespace icaveri
                             wmn = s1.Substring(i5 + 6, i6).Trim();
                         }
                     }
-                    if (svdone && (mode == 1) && (wmn != dmod)) continue;
-                    if (svdone && (mode == 2) && (wmn.IndexOf(dmod) < 0)) continue;
+                    if (mod_filter && (mode == 1) && (wmn != dmod)) continue;
+                    if (mod_filter && (mode == 2) && (wmn.IndexOf(dmod) < 0)) continue;
 
                     if (s1.IndexOf(stxt) >= 0)
                     {
